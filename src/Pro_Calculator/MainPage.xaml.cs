@@ -936,6 +936,7 @@ namespace Pro_Calculator
             else if (myflag == 2)//Edit--》删除此条操作
             {
                 this.listBox1.Items.RemoveAt(myIndex);
+                item_list.RemoveAt(myIndex);
                 ChangeButton();
                 LayoutRoot.Background = null;
                 bgImage.ImageSource = new BitmapImage(new Uri("pic/bg.png", UriKind.Relative));
@@ -1132,7 +1133,7 @@ namespace Pro_Calculator
                         }
                     }
 
-                    ChangeButton();
+                    ChangeButton3();
 
                 }
             }
@@ -2426,7 +2427,7 @@ namespace Pro_Calculator
 
             if (showFlag_Red)//设置会记界面行时标记，红色
             {
-                if (flag3 == 0)
+                if (pic != "../pic/flag_red.png")
                 {
                     this.listBox1.Items.RemoveAt(index);
 
@@ -2447,7 +2448,7 @@ namespace Pro_Calculator
                     item2.myOperator = operator1;
                     item2.myNumber = number1;
                     this.listBox1.Items.Insert(index, item2);
-                    item_list.Remove(item2);
+                    item_list.Remove(item);
                     flag3 = 0;
 
                 }

@@ -1,0 +1,149 @@
+using Xunit;
+
+namespace Pro_Calculator.Tests
+{
+    public class FlagAndEditTests : PhoneTest
+    {
+        [Fact]
+        public void FlaggedRowsAreTotalledAsANewBlock()
+        {
+            Tap("1 0 + 5 + 3 = button7");
+            Assert.Equal("flag_red.png", File(Page.button7.Background));
+            Row(1);
+            Row(2);
+            Assert.Equal(new[] { "10", "flag_red.png + 5", "flag_red.png + 3", "= 18" }, Tape());
+
+            Tap("button8");
+
+            Assert.Equal(new[] { "10", "+ 5", "+ 3", "= 18", "+ 5", "+ 3", "= 26" }, Tape());
+            Assert.Equal("26", Page.textBlock1.Text);
+
+            Tap("button7");
+            Assert.Equal("flag.png", File(Page.button7.Background));
+        }
+
+        [Fact]
+        public void ASecondTapTakesTheFlagOff()
+        {
+            Tap("1 0 + 5 = button7");
+            Row(1);
+            Row(1);
+
+            Tap("button8");
+
+            Assert.Equal(new[] { "10", "+ 5", "= 15" }, Tape());
+        }
+
+        [Fact]
+        public void ATappedRowIsMarkedAndASecondTapLeavesEdit()
+        {
+            Tap("1 2 + 3 =");
+            Row(1);
+            Assert.Equal(new[] { "12", "mark.png + 3", "= 15" }, Tape());
+            Assert.Equal("edit.png", File(Page.button2.Background));
+            Assert.Equal("insert.png", File(Page.button3.Background));
+            Assert.Equal("total.png", File(Page.button4.Background));
+
+            Row(1);
+
+            Assert.Equal(new[] { "12", "+ 3", "= 15" }, Tape());
+            Assert.Equal("backspace.png", File(Page.button2.Background));
+        }
+
+        [Fact]
+        public void EditStoresTheNewRowAndRecalculatesTheTape()
+        {
+            Tap("1 2 + 3 =");
+            Row(1);
+            Tap("button2");
+            Assert.Equal("Edit", Page.textBlock1.Text);
+            Assert.Equal("3", Page.textBlock2.Text);
+            Assert.Equal("bg2.png", File(Page.LayoutRoot.Background));
+            Assert.Equal("escape.png", File(Page.button1.Background));
+            Assert.Equal("ok.png", File(Page.btn_deng.Background));
+
+            Tap("button4 5 x =");
+
+            Assert.Equal(new[] { "12", "x 5", "= 60" }, Tape());
+            Assert.Equal("60", Page.textBlock1.Text);
+            Assert.Equal("bg.png", File(Page.LayoutRoot.Background));
+            Assert.Equal("tape_del.png", File(Page.button1.Background));
+        }
+
+        [Fact]
+        public void InsertAddsAPlusRowAfterTheMarkedOne()
+        {
+            Tap("1 2 + 3 =");
+            Row(1);
+            Tap("button3");
+            Assert.Equal("Insert", Page.textBlock1.Text);
+            Assert.Equal(new[] { "12", "+ 3", "mark.png + 0", "= 15" }, Tape());
+
+            Tap("4 =");
+
+            Assert.Equal(new[] { "12", "+ 3", "+ 4", "= 19" }, Tape());
+            Assert.Equal("19", Page.textBlock1.Text);
+        }
+
+        [Fact]
+        public void TotalWritesASubtotalAfterTheMarkedRow()
+        {
+            Tap("1 0 + 5 + 3 =");
+            Row(1);
+
+            Tap("button4");
+
+            Assert.Equal(new[] { "10", "mark.png + 5", "= 15", "+ 3", "= 18" }, Tape());
+            Assert.Equal("15", Page.textBlock1.Text);
+        }
+
+        [Fact]
+        public void DeleteRemovesTheMarkedRowForGood()
+        {
+            Tap("1 0 + 5 + 3 =");
+            Row(1);
+            Tap("button1");
+            Assert.Equal(new[] { "10", "+ 3", "= 18" }, Tape());
+
+            Row(0);
+
+            Assert.Equal(new[] { "mark.png 10", "+ 3", "= 18" }, Tape());
+        }
+
+        [Fact]
+        public void EscButtonsWorkOnTheEntryWhileEditing()
+        {
+            Tap("1 2 + 3 =");
+            Row(1);
+            Tap("button2 button2 8 button6");
+            Assert.Equal("-8", Page.textBlock2.Text);
+            Tap("button5");
+            Assert.Equal("-8%", Page.textBlock2.Text);
+            Tap("button4");
+            Assert.Equal("", Page.textBlock2.Text);
+
+            Tap("button1");
+
+            Assert.Equal("tape_del.png", File(Page.button1.Background));
+            Assert.Equal("bg.png", File(Page.LayoutRoot.Background));
+        }
+
+        [Fact]
+        public void TheCubePageMarksTheEditedEntryAndReturnsToTheEscButtons()
+        {
+            Tap("1 2 + 3 =");
+            Row(1);
+            Tap("button2 button4 9 button10");
+            Assert.Equal("M_save.png", File(Page.button1.Background));
+
+            Tap("button2");
+
+            Assert.Equal("√9", Page.textBlock2.Text);
+            Assert.Equal("escape.png", File(Page.button1.Background));
+
+            Tap("=");
+
+            Assert.Equal(new[] { "12", "+ √9", "= 15" }, Tape());
+        }
+    }
+}
