@@ -1,7 +1,6 @@
 // Stand-in for the phone's Silverlight runtime, System.Windows: only the members that Pro Calculator calls or its
 // XAML sets. Application.LoadComponent reads the app's XAML the way the phone does.
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -206,14 +205,6 @@ namespace System.Windows
             if (type == typeof(ImageSource))
             {
                 return new BitmapImage(new Uri(value, UriKind.Relative));
-            }
-            if (type.IsEnum)
-            {
-                return Enum.Parse(type, value);
-            }
-            if (type.IsPrimitive)
-            {
-                return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
             }
             return type.IsAssignableFrom(typeof(string)) ? value : null;
         }
