@@ -899,6 +899,10 @@ namespace Pro_Calculator
             {
                 if (listBox1.Items.Count > 0)
                 {
+                    if (((Item)listBox1.Items[listBox1.Items.Count - 1]).myOperator != "=" && results_list.Count > 0)
+                    {
+                        results_list.RemoveAt(results_list.Count - 1);
+                    }
                     this.listBox1.Items.RemoveAt(listBox1.Items.Count - 1);
 
                     //删除会记
@@ -920,7 +924,6 @@ namespace Pro_Calculator
                 if (results_list.Count > 0)
                 {
                     textBlock1.Text = Convert.ToString(results_list[results_list.Count - 1]);
-                    results_list.RemoveAt(results_list.Count - 1);
                 }
             }
             else if (myflag == 1)//Square界面--》保存数据到Memory
@@ -1234,6 +1237,7 @@ namespace Pro_Calculator
                 item2.myOperator = "C";
                 item2.myNumber = null;
                 this.listBox1.Items.Add(item2);
+                textBlock2.Text = null;
 
                 if (results_list.Count > 0)
                 {
@@ -1453,7 +1457,7 @@ namespace Pro_Calculator
                 if (double_list.Count > 0)
                 {
                     double_list.RemoveAt(double_list.Count - 1);
-                    len--;
+                    len = double_list.Count;
                     int size = double_list.Count;
                     if (size > 0)
                     {
@@ -1472,7 +1476,7 @@ namespace Pro_Calculator
                 if (double_list.Count > 0)
                 {
                     double_list.RemoveAt(double_list.Count - 1);
-                    len--;
+                    len = double_list.Count;
 
                     int size = double_list.Count;
                     if (size > 0)

@@ -84,6 +84,15 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
+        public void RecallAfterARecallAndADeleteStartsAgainFromTheLastSaved()
+        {
+            Tap("1 5 = button10 button1 button9 7 = button10 button1 button3 button5 button3");
+
+            Assert.Equal("15", Page.textBlock1.Text);
+            Assert.Equal("(M1)15", Page.textBlock3.Text);
+        }
+
+        [Fact]
         public void MemoryWithNoneSavedRecallsAndDeletesNothing()
         {
             Tap("1 2 + 3 = button10 button3 button5");

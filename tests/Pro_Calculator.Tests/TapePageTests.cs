@@ -99,6 +99,17 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
+        public void TapeDeleteOfAnOperandRowStepsTheTotalBackBeforeIt()
+        {
+            Tap("1 2 + 3 + 4 button1");
+            Assert.Equal("12", Page.textBlock1.Text);
+
+            Tap("=");
+
+            Assert.Equal(new[] { "12", "+ 4", "= 16" }, Tape());
+        }
+
+        [Fact]
         public void BackspaceRemovesTheLastCharacter()
         {
             Tap("1 2 3 button2");
@@ -136,6 +147,17 @@ namespace Pro_Calculator.Tests
             Tap("5 + button4");
 
             Assert.Equal(new[] { "5", "--- --------------", "C" }, Tape());
+        }
+
+        [Fact]
+        public void ClearEmptiesTheEntryAndKeepsTheTotal()
+        {
+            Tap("5 + 3 button4");
+            Assert.Equal("", Page.textBlock2.Text);
+
+            Tap("4 =");
+
+            Assert.Equal(new[] { "5", "--- --------------", "C", "+ 4", "= 9" }, Tape());
         }
 
         [Fact]
