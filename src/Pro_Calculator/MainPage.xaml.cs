@@ -44,6 +44,7 @@ namespace Pro_Calculator
                     item.myOperator = "---";
                     item.myNumber = "--------------";
                     this.listBox1.Items.Add(item);
+                    item_list.Add(item);
 
                     Item item2 = new Item();
                     item2.myOperator = "";
@@ -147,6 +148,7 @@ namespace Pro_Calculator
                                 item.myOperator = "---";
                                 item.myNumber = "--------------";
                                 this.listBox1.Items.Add(item);
+                                item_list.Add(item);
                                 if (results_list.Count > 0)
                                 {
                                     int size1 = results_list.Count - 1;
@@ -192,6 +194,7 @@ namespace Pro_Calculator
                     item.myOperator = "---";
                     item.myNumber = "--------------";
                     this.listBox1.Items.Add(item);
+                    item_list.Add(item);
 
                     if (results_list.Count > 0)
                     {
@@ -301,6 +304,7 @@ namespace Pro_Calculator
                                 item.myOperator = "---";
                                 item.myNumber = "--------------";
                                 this.listBox1.Items.Add(item);
+                                item_list.Add(item);
                                 if (results_list.Count > 0)
                                 {
                                     int size1 = results_list.Count - 1;
@@ -347,6 +351,7 @@ namespace Pro_Calculator
                     item.myOperator = "---";
                     item.myNumber = "--------------";
                     this.listBox1.Items.Add(item);
+                    item_list.Add(item);
 
                     if (results_list.Count > 0)
                     {
@@ -457,6 +462,7 @@ namespace Pro_Calculator
                                 item.myOperator = "---";
                                 item.myNumber = "--------------";
                                 this.listBox1.Items.Add(item);
+                                item_list.Add(item);
                                 if (results_list.Count > 0)
                                 {
                                     int size1 = results_list.Count - 1;
@@ -502,6 +508,7 @@ namespace Pro_Calculator
                     item.myOperator = "---";
                     item.myNumber = "--------------";
                     this.listBox1.Items.Add(item);
+                    item_list.Add(item);
                     if (results_list.Count > 0)
                     {
                         int size1 = results_list.Count - 1;
@@ -609,6 +616,7 @@ namespace Pro_Calculator
                                 item.myOperator = "---";
                                 item.myNumber = "--------------";
                                 this.listBox1.Items.Add(item);
+                                item_list.Add(item);
                                 if (results_list.Count > 0)
                                 {
                                     int size1 = results_list.Count - 1;
@@ -679,6 +687,9 @@ namespace Pro_Calculator
                 item_list.Insert(myIndex, item3);
 
                 calculate();
+                textBlock2.Text = null;
+                enterImage.Source = null;
+                flag = 5;
                 ChangeButton();
                 LayoutRoot.Background = null;
                 bgImage.ImageSource = new BitmapImage(new Uri("pic/bg.png", UriKind.Relative));
@@ -764,6 +775,7 @@ namespace Pro_Calculator
                         item.myOperator = "---";
                         item.myNumber = "--------------";
                         this.listBox1.Items.Add(item);
+                        item_list.Add(item);
                         if (results_list.Count > 0)
                         {
                             int size1 = results_list.Count - 1;
@@ -906,7 +918,7 @@ namespace Pro_Calculator
                     this.listBox1.Items.RemoveAt(listBox1.Items.Count - 1);
 
                     //删除会记
-                    if (item_list.Count > 0 && item_list[item_list.Count - 1].myOperator != "---")
+                    if (item_list.Count > 0)
                     {
                         item_list.RemoveAt(item_list.Count - 1);
                     }
@@ -940,6 +952,16 @@ namespace Pro_Calculator
             {
                 this.listBox1.Items.RemoveAt(myIndex);
                 item_list.RemoveAt(myIndex);
+                if (item_list.Count > 0)
+                {
+                    calculate();
+                }
+                else
+                {
+                    results_list.Clear();
+                    textBlock1.Text = null;
+                    totalImage.Source = null;
+                }
                 ChangeButton();
                 LayoutRoot.Background = null;
                 bgImage.ImageSource = new BitmapImage(new Uri("pic/bg.png", UriKind.Relative));
@@ -947,6 +969,9 @@ namespace Pro_Calculator
             }
             else if (myflag == 3)//会记功能--》ESC
             {
+                textBlock2.Text = item_list[myIndex].myNumber;//恢复原值，同OK退出
+                flag = 5;
+                btn_deng_Click(sender, e);
                 ChangeButton();
                 LayoutRoot.Background = null;
                 bgImage.ImageSource = new BitmapImage(new Uri("pic/bg.png", UriKind.Relative));
@@ -1203,6 +1228,7 @@ namespace Pro_Calculator
                 textBlock2.Text = "";
                 enterImage.Source = new BitmapImage(new Uri("pic/addition.png", UriKind.Relative));
                 flag = 1;
+                ChangeButton3();
             }
             else if (myflag == 4)
             {
@@ -1233,10 +1259,12 @@ namespace Pro_Calculator
                 item.myOperator = "---";
                 item.myNumber = "--------------";
                 this.listBox1.Items.Add(item);
+                item_list.Add(item);
                 Item item2 = new Item();
                 item2.myOperator = "C";
                 item2.myNumber = null;
                 this.listBox1.Items.Add(item2);
+                item_list.Add(item2);
                 textBlock2.Text = null;
 
                 if (results_list.Count > 0)
@@ -1874,6 +1902,7 @@ namespace Pro_Calculator
                     item4.myOperator = "=";
                     item4.myNumber = Convert.ToString(ab);
                     this.listBox1.Items.Add(item4);
+                    item_list.Add(item4);
                     this.textBlock1.Text = Convert.ToString(ab);
                     totalImage.Source = new BitmapImage(new Uri("pic/equals.png", UriKind.Relative));
                     results_list.Add(ab);
@@ -2205,6 +2234,7 @@ namespace Pro_Calculator
             button10.Background = null;
             button10Image.ImageSource = new BitmapImage(new Uri("pic/nextpage.png", UriKind.Relative));
             button10.Background = button10Image;
+            btn_deng.Background = null;
         }
         //Square/Sqrt
         private void ChangeButton1()//显示 Square 界面的按钮
@@ -2618,7 +2648,7 @@ namespace Pro_Calculator
         //将item的myNumber中蕴含带有%，√，π，²，³转换为单纯的数字并返回
         public string Zhuanghuan(int k)
         {
-            string number = item_list[k].myNumber;
+            string number = item_list[k].myNumber ?? "";//C没有数值
 
             string number1;
             if (number.IndexOf("%") >= 0)

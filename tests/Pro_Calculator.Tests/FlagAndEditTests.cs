@@ -103,11 +103,76 @@ namespace Pro_Calculator.Tests
             Tap("1 0 + 5 + 3 =");
             Row(1);
             Tap("button1");
-            Assert.Equal(new[] { "10", "+ 3", "= 18" }, Tape());
+            Assert.Equal(new[] { "10", "+ 3", "= 13" }, Tape());
+            Assert.Equal("13", Page.textBlock1.Text);
 
             Row(0);
 
-            Assert.Equal(new[] { "mark.png 10", "+ 3", "= 18" }, Tape());
+            Assert.Equal(new[] { "mark.png 10", "+ 3", "= 13" }, Tape());
+        }
+
+        [Fact]
+        public void DeletingTheOnlyRowEmptiesTheTotal()
+        {
+            Tap("7 +");
+            Row(0);
+
+            Tap("button1");
+
+            Assert.Empty(Tape());
+            Assert.Equal("", Page.textBlock1.Text);
+        }
+
+        [Fact]
+        public void OkEmptiesTheEntryAndANewNumberStartsANewBlock()
+        {
+            Tap("2 x 3 + 4 =");
+            Row(1);
+            Tap("button2 button2 5 =");
+            Assert.Equal("", Page.textBlock2.Text);
+            Assert.Null(Page.enterImage.Source);
+            Assert.Null(Page.btn_deng.Background);
+
+            Tap("1 +");
+
+            Assert.Equal("1", Page.textBlock1.Text);
+        }
+
+        [Fact]
+        public void EscLeavesEditingWithTheTapeUnchanged()
+        {
+            Tap("2 x 9 + 4 =");
+            Row(1);
+            Tap("button2 button1");
+            Assert.Equal(new[] { "2", "x 9", "+ 4", "= 22" }, Tape());
+            Assert.Equal("22", Page.textBlock1.Text);
+            Assert.Equal("", Page.textBlock2.Text);
+
+            Tap("+ 1 =");
+
+            Assert.Equal("23", Page.textBlock1.Text);
+        }
+
+        [Fact]
+        public void AnOperatorDuringInsertPicksTheNewRowsOperator()
+        {
+            Tap("2 x 3 + 4 =");
+            Row(1);
+            Tap("button3 5 - =");
+
+            Assert.Equal(new[] { "2", "x 3", "- 5", "+ 4", "= 5" }, Tape());
+        }
+
+        [Theory]
+        [InlineData("1 2 + 3 = 4 + 5 =", 5, "6", "12|+ 3|= 15|--- --------------|4|+ 6|= 10")]
+        [InlineData("5 + 3 button4 4 + 1 =", 3, "2", "5|--- --------------|C|+ 2|+ 1|= 8")]
+        public void RowsAfterASeparatorOrCAreEditedInPlace(string taps, int row, string number, string tape)
+        {
+            Tap(taps);
+            Row(row);
+            Tap("button2 button2 " + number + " =");
+
+            Assert.Equal(tape.Split('|'), Tape());
         }
 
         [Fact]
