@@ -142,17 +142,11 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
-        public void ClearWritesTheSeparatorAndACRow()
-        {
-            Tap("5 + button4");
-
-            Assert.Equal(new[] { "5", "--- --------------", "C" }, Tape());
-        }
-
-        [Fact]
-        public void ClearEmptiesTheEntryAndKeepsTheTotal()
+        public void ClearEmptiesTheEntryWritesTheSeparatorAndACRowAndKeepsTheTotal()
         {
             Tap("5 + 3 button4");
+
+            Assert.Equal(new[] { "5", "--- --------------", "C" }, Tape());
             Assert.Equal("", Page.textBlock2.Text);
 
             Tap("4 =");
