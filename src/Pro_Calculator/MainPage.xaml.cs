@@ -157,7 +157,7 @@ namespace Pro_Calculator
                             }
                             if (flag2 == 1)
                             {
-                                textBlock1.Text = textBlock2.Text;
+                                textBlock1.Text = value2;
                                 totalImage.Source = null;
                             }
                         }
@@ -314,7 +314,7 @@ namespace Pro_Calculator
                             }
                             if (flag2 == 1)
                             {
-                                textBlock1.Text = textBlock2.Text;
+                                textBlock1.Text = value2;
                                 totalImage.Source = null;
                             }
                         }
@@ -471,7 +471,7 @@ namespace Pro_Calculator
                             }
                             if (flag2 == 1)
                             {
-                                textBlock1.Text = textBlock2.Text;
+                                textBlock1.Text = value2;
                                 totalImage.Source = null;
                             }
                         }
@@ -625,7 +625,7 @@ namespace Pro_Calculator
                             }
                             if (flag2 == 1)
                             {
-                                textBlock1.Text = textBlock2.Text;
+                                textBlock1.Text = value2;
                                 totalImage.Source = null;
                             }
                         }
@@ -911,10 +911,6 @@ namespace Pro_Calculator
             {
                 if (listBox1.Items.Count > 0)
                 {
-                    if (((Item)listBox1.Items[listBox1.Items.Count - 1]).myOperator != "=" && results_list.Count > 0)
-                    {
-                        results_list.RemoveAt(results_list.Count - 1);
-                    }
                     this.listBox1.Items.RemoveAt(listBox1.Items.Count - 1);
 
                     //删除会记
@@ -929,7 +925,11 @@ namespace Pro_Calculator
                         textBlock2.Text = null;
                         totalImage.Source = null;
                         enterImage.Source = null;
-
+                        results_list.Clear();
+                    }
+                    else
+                    {
+                        calculate();
                     }
 
                 }
@@ -2470,7 +2470,7 @@ namespace Pro_Calculator
                     item2.myOperator = operator1;
                     item2.myNumber = number1;
                     this.listBox1.Items.Insert(index, item2);
-                    item_list.Add(item2);
+                    item_list[index] = item2;
                     flag3 = 1;
 
                 }
@@ -2482,7 +2482,7 @@ namespace Pro_Calculator
                     item2.myOperator = operator1;
                     item2.myNumber = number1;
                     this.listBox1.Items.Insert(index, item2);
-                    item_list.Remove(item);
+                    item_list[index] = item2;
                     flag3 = 0;
 
                 }
@@ -2548,13 +2548,13 @@ namespace Pro_Calculator
         {
             results_list.Clear();
 
-            double num = double.Parse(item_list[0].myNumber);
+            double num = 0;
 
             for (int i = 0; i < item_list.Count; i++)
             {
                 string number = Zhuanghuan(i);
 
-                if (item_list[i].myOperator == null)
+                if (string.IsNullOrEmpty(item_list[i].myOperator))
                 {
                     num = double.Parse(number);
                     results_list.Add(num);
@@ -2587,6 +2587,7 @@ namespace Pro_Calculator
                     this.listBox1.Items.RemoveAt(i);
 
                     Item item5 = new Item();
+                    item5.myPath = item_list[i].myPath;//保留红色标记
                     item5.myOperator = "=";
                     item5.myNumber = Convert.ToString(num);
 
@@ -2601,13 +2602,13 @@ namespace Pro_Calculator
         //用于插入后的会计计算功能
         public void calculate2()
         {
-            double num = double.Parse(item_list[0].myNumber);
+            double num = 0;
 
             for (int i = 0; i < myIndex + 1; i++)
             {
                 string number = Zhuanghuan(i);
 
-                if (item_list[i].myOperator == null || item_list[i].myOperator == "=")
+                if (string.IsNullOrEmpty(item_list[i].myOperator) || item_list[i].myOperator == "=")
                 {
                     num = double.Parse(number);
                 }

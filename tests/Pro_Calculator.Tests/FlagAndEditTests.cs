@@ -35,6 +35,31 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
+        public void FlagAndUnflagKeepEachRowInItsPlace()
+        {
+            Tap("1 0 + 2 + 3 = button7");
+            Row(1);
+            Row(2);
+            Row(1);
+            Tap("button7 button8");
+
+            Row(0);
+
+            Assert.Equal(new[] { "mark.png 10", "+ 2", "+ 3", "= 15", "+ 3", "= 18" }, Tape());
+        }
+
+        [Fact]
+        public void AFlaggedTotalKeepsItsFlagWhenTheTapeIsRecalculated()
+        {
+            Tap("1 0 + 5 = 3 + 1 = button7");
+            Row(2);
+
+            Tap("button7 button1");
+
+            Assert.Equal(new[] { "10", "+ 5", "flag_red.png = 15", "--- --------------", "3", "+ 1" }, Tape());
+        }
+
+        [Fact]
         public void ATappedRowIsMarkedAndASecondTapLeavesEdit()
         {
             Tap("1 2 + 3 =");
@@ -109,6 +134,20 @@ namespace Pro_Calculator.Tests
             Row(0);
 
             Assert.Equal(new[] { "mark.png 10", "+ 3", "= 13" }, Tape());
+        }
+
+        [Fact]
+        public void ATapeThatStartsWithCIsRecalculatedAndTotalledFromItsFirstNumber()
+        {
+            Tap("button4 5 + 3 =");
+            Row(3);
+            Tap("button2 button2 4 =");
+            Assert.Equal(new[] { "--- --------------", "C", "5", "+ 4", "= 9" }, Tape());
+
+            Row(3);
+            Tap("button4");
+
+            Assert.Equal(new[] { "--- --------------", "C", "5", "mark.png + 4", "= 9", "= 9" }, Tape());
         }
 
         [Fact]

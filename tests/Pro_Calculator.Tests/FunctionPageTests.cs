@@ -93,6 +93,20 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
+        public void ARecalledTotalStartsItsBlockWhenTheTapeIsRecalculatedOrTotalled()
+        {
+            Tap("1 5 = button10 button1 button9 7 = button10 button3 button9 + 2 =");
+            Row(0);
+
+            Tap("button2 button2 1 5 =");
+            Row(7);
+
+            Tap("button4");
+
+            Assert.Equal(new[] { "115", "= 115", "--- --------------", "7", "= 7", "--- --------------", "15", "mark.png + 2", "= 17", "= 17" }, Tape());
+        }
+
+        [Fact]
         public void MemoryWithNoneSavedRecallsAndDeletesNothing()
         {
             Tap("1 2 + 3 = button10 button3 button5");

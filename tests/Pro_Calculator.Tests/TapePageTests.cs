@@ -69,6 +69,16 @@ namespace Pro_Calculator.Tests
             Assert.Equal(new[] { "12", "+ 3", "= 15", "--- --------------", "4" }, Tape());
         }
 
+        [Theory]
+        [InlineData("5 0 button5 + 1 =", "50%|+ 1|= 1.5")]
+        [InlineData("1 6 button10 button2 x 2 =", "√16|x 2|= 8")]
+        public void AMarkedNumberStartsANewBlockAtItsValue(string taps, string rows)
+        {
+            Tap("1 + 2 = " + taps);
+
+            Assert.Equal(("1|+ 2|= 3|--- --------------|" + rows).Split('|'), Tape());
+        }
+
         [Fact]
         public void EqualsOnAnEmptyTotalWritesTheEntryAsTheTotal()
         {
@@ -107,6 +117,15 @@ namespace Pro_Calculator.Tests
             Tap("=");
 
             Assert.Equal(new[] { "12", "+ 4", "= 16" }, Tape());
+        }
+
+        [Fact]
+        public void TapeDeleteAfterANumberEqualsBlockShowsTheTotalOfTheRowsLeft()
+        {
+            Tap("1 5 = 7 = button1 button1");
+
+            Assert.Equal(new[] { "15", "= 15", "--- --------------" }, Tape());
+            Assert.Equal("15", Page.textBlock1.Text);
         }
 
         [Fact]
