@@ -765,6 +765,7 @@ namespace Pro_Calculator
                     enterImage.Source = null;
                     flag = 5;
                     flag2 = 2;
+                    results_list.Add(double.Parse(textBlock1.Text));
                 }
                 else if (flag == 5 && textBlock1.Text.Length > 0 && textBlock2.Text.Length > 0)
                 {
@@ -800,7 +801,7 @@ namespace Pro_Calculator
 
                     flag = 5;
                     flag2 = 2;
-
+                    results_list.Add(double.Parse(textBlock1.Text));
                 }
                 myflag2 = 0;
             }
@@ -919,17 +920,13 @@ namespace Pro_Calculator
                         item_list.RemoveAt(item_list.Count - 1);
                     }
 
-                    if (listBox1.Items.Count == 0)//完全删除会记
+                    calculate();
+                    if (results_list.Count == 0)//完全删除会记
                     {
                         textBlock1.Text = null;
                         textBlock2.Text = null;
                         totalImage.Source = null;
                         enterImage.Source = null;
-                        results_list.Clear();
-                    }
-                    else
-                    {
-                        calculate();
                     }
 
                 }
@@ -1849,7 +1846,10 @@ namespace Pro_Calculator
                         }
                         else if (item_list_flag[i].myOperator == "=")
                         {
-                            item_list_flag[i].myOperator = "+";
+                            Item item5 = new Item();
+                            item5.myOperator = "+";
+                            item5.myNumber = item_list_flag[i].myNumber;
+                            item_list_flag[i] = item5;
                             this.listBox1.Items.Add(item_list_flag[i]);
                         }
                         else

@@ -59,6 +59,34 @@ namespace Pro_Calculator.Tests
             Assert.Equal(new[] { "10", "+ 5", "flag_red.png = 15", "--- --------------", "3", "+ 1" }, Tape());
         }
 
+        [Theory]
+        [InlineData("3 = button7", "3|= 3|+ 3|= 6")]
+        [InlineData("1 0 + 5 = 7 = button7", "10|+ 5|= 15|--- --------------|7|= 7|+ 5|= 12")]
+        public void FlagsAfterANumberEqualsBlockCountFromItsTotal(string taps, string tape)
+        {
+            Tap(taps);
+            Row(1);
+
+            Tap("button7 button8");
+
+            Assert.Equal(tape.Split('|'), Tape());
+        }
+
+        [Fact]
+        public void AFlaggedTotalIsAddedAtTheEndAndStaysATotalInItsRow()
+        {
+            Tap("1 + 2 = button7");
+            Row(2);
+
+            Tap("button7 button8");
+
+            Assert.Equal(new[] { "1", "+ 2", "= 3", "+ 3", "= 6" }, Tape());
+
+            Tap("button1");
+
+            Assert.Equal("6", Page.textBlock1.Text);
+        }
+
         [Fact]
         public void ATappedRowIsMarkedAndASecondTapLeavesEdit()
         {

@@ -129,6 +129,19 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
+        public void TapeDeleteThatLeavesNoNumberRowEmptiesTheTotal()
+        {
+            Tap("button4 button1");
+
+            Assert.Equal("", Page.textBlock1.Text);
+            Assert.Null(Page.totalImage.Source);
+
+            Tap("3 - 2 =");
+
+            Assert.Equal(new[] { "--- --------------", "3", "- 2", "= 1" }, Tape());
+        }
+
+        [Fact]
         public void BackspaceRemovesTheLastCharacter()
         {
             Tap("1 2 3 button2");
