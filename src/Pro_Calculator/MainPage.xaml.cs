@@ -1862,11 +1862,11 @@ namespace Pro_Calculator
                     //得到之前的会计总数（处理后的计算）
                     if (item_list[item_list.Count - 1].myOperator == "=" || item_list[item_list.Count - 1].myOperator == null)
                     {
-                        ab = double.Parse(item_list[item_list.Count - 1].myNumber);
+                        ab = double.Parse(Zhuanghuan(item_list.Count - 1));
                     }
                     else if (item_list_flag[0].myOperator == null)
                     {
-                        ab = double.Parse(item_list[0].myNumber);
+                        ab = double.Parse(Zhuanghuan(item_list.Count - item_list_flag.Count));
                     }
                     else
                     {
@@ -1876,24 +1876,25 @@ namespace Pro_Calculator
                     //将红色标记的操作重新运算存为item
                     for (int i = 0; i < item_list_flag.Count; i++)
                     {
+                        string number = Zhuanghuan(item_list.Count - item_list_flag.Count + i);
                         if (item_list_flag[i].myOperator == "+")
                         {
-                            ab += (double.Parse(item_list_flag[i].myNumber));
+                            ab += (double.Parse(number));
                             results_list.Add(ab);
                         }
                         else if (item_list_flag[i].myOperator == "-")
                         {
-                            ab -= (double.Parse(item_list_flag[i].myNumber));
+                            ab -= (double.Parse(number));
                             results_list.Add(ab);
                         }
                         else if (item_list_flag[i].myOperator == "x")
                         {
-                            ab *= (double.Parse(item_list_flag[i].myNumber));
+                            ab *= (double.Parse(number));
                             results_list.Add(ab);
                         }
                         else if (item_list_flag[i].myOperator == "÷")
                         {
-                            ab /= (double.Parse(item_list_flag[i].myNumber));
+                            ab /= (double.Parse(number));
                             results_list.Add(ab);
                         }
                     }

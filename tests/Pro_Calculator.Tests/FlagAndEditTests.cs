@@ -88,6 +88,36 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
+        public void AFlaggedNumberRowOfALaterBlockStartsFromItsOwnValue()
+        {
+            Tap("1 + 2 = 3 + 4 = button7");
+            Row(4);
+            Row(5);
+
+            Tap("button7 button8");
+
+            Assert.Equal(new[] { "1", "+ 2", "= 3", "--- --------------", "3", "+ 4", "= 7", "3", "+ 4", "= 7" }, Tape());
+            Assert.Equal("7", Page.textBlock1.Text);
+        }
+
+        [Theory]
+        [InlineData("1 0 + 5 0 button5 =", new[] { 1 }, "10|+ 50%|= 10.5|+ 50%|= 11")]
+        [InlineData("4 button10 button2 + 5 =", new[] { 0, 1 }, "√4|+ 5|= 7|√4|+ 5|= 7")]
+        [InlineData("2 + 3 = 9 button10 button2 =", new[] { 1, 4 }, "2|+ 3|= 5|--- --------------|√9|= 3|+ 3|√9|= 6")]
+        public void FlaggedRowsWithAFunctionCountAtTheirValue(string taps, int[] rows, string tape)
+        {
+            Tap(taps + " button7");
+            foreach (int row in rows)
+            {
+                Row(row);
+            }
+
+            Tap("button7 button8");
+
+            Assert.Equal(tape.Split('|'), Tape());
+        }
+
+        [Fact]
         public void ATappedRowIsMarkedAndASecondTapLeavesEdit()
         {
             Tap("1 2 + 3 =");
