@@ -655,6 +655,10 @@ namespace Pro_Calculator
             if (textBlock1.Text == "Edit" || textBlock1.Text == "Insert")
             {
                 string operator1 = item_list[myIndex].myOperator;
+                if (textBlock2.Text.Length == 0)//输入框为空时保留原值
+                {
+                    textBlock2.Text = item_list[myIndex].myNumber;
+                }
 
                 this.listBox1.Items.RemoveAt(myIndex);
                 item_list.RemoveAt(myIndex);
@@ -895,7 +899,7 @@ namespace Pro_Calculator
         //输入小数点“.”
         private void btn_dian_Click(object sender, RoutedEventArgs e)
         {
-            if (textBlock2.Text.Length > 0)//只有输入框有数字才有小数点
+            if (textBlock2.Text.Length > 0 && textBlock2.Text.IndexOf(".") < 0)//只有输入框有数字才有小数点
             {
                 ChangeTextBlock2();
                 this.textBlock2.Text = textBlock2.Text + ".";
@@ -997,6 +1001,10 @@ namespace Pro_Calculator
                 {
                     string s = this.textBlock2.Text;
                     s = s.Remove(s.Length - 1, 1);
+                    if (s.Replace("1/", "").IndexOfAny("0123456789".ToCharArray()) < 0)//只剩符号或标记时清空
+                    {
+                        s = "";
+                    }
                     this.textBlock2.Text = s;
                 }
             }
@@ -1086,6 +1094,7 @@ namespace Pro_Calculator
 
 
                     textBlock2.Text = item.myNumber;
+                    flag = 5;//未按运算符时保留原运算符
                     LayoutRoot.Background = null;
                     bgImage.ImageSource = new BitmapImage(new Uri("pic/bg2.png", UriKind.Relative));
                     LayoutRoot.Background = bgImage;
@@ -1099,6 +1108,10 @@ namespace Pro_Calculator
                 {
                     string s = this.textBlock2.Text;
                     s = s.Remove(s.Length - 1, 1);
+                    if (s.Replace("1/", "").IndexOfAny("0123456789".ToCharArray()) < 0)//只剩符号或标记时清空
+                    {
+                        s = "";
+                    }
                     this.textBlock2.Text = s;
                 }
             }
@@ -1525,7 +1538,7 @@ namespace Pro_Calculator
             {
                 if (textBlock2.Text.Length > 0)//切换输入框数值正负性
                 {
-                    textBlock2.Text = Convert.ToString(double.Parse(textBlock2.Text) * (-1));
+                    textBlock2.Text = Convert.ToString(double.Parse(TextBlock2Count(textBlock2.Text)) * (-1));
                 }
             }
             else if (myflag == 1)//数值变为1/。。

@@ -154,6 +154,31 @@ namespace Pro_Calculator.Tests
         }
 
         [Fact]
+        public void EditKeepsTheRowsOperatorWhenNoOperatorIsPressed()
+        {
+            Tap("1 0 - 3 + 2 +");
+            Row(1);
+
+            Tap("button2 =");
+
+            Assert.Equal(new[] { "10", "- 3", "+ 2" }, Tape());
+            Assert.Equal("9", Page.textBlock1.Text);
+        }
+
+        [Theory]
+        [InlineData("button2 button4 =", "12|+ 3|= 15")]
+        [InlineData("button3 =", "12|+ 3|+ 0|= 15")]
+        public void OkOnAnEmptyEntryKeepsTheRowsNumber(string taps, string tape)
+        {
+            Tap("1 2 + 3 =");
+            Row(1);
+
+            Tap(taps);
+
+            Assert.Equal(tape.Split('|'), Tape());
+        }
+
+        [Fact]
         public void InsertAddsAPlusRowAfterTheMarkedOne()
         {
             Tap("1 2 + 3 =");
@@ -282,6 +307,8 @@ namespace Pro_Calculator.Tests
             Tap("button5");
             Assert.Equal("-8%", Page.textBlock2.Text);
             Tap("button4");
+            Assert.Equal("", Page.textBlock2.Text);
+            Tap("7 button6 button2");
             Assert.Equal("", Page.textBlock2.Text);
 
             Tap("button1");

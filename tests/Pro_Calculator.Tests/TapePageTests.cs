@@ -20,8 +20,11 @@ namespace Pro_Calculator.Tests
         public void DigitsAndPointFillTheEntryAndPointNeedsADigitFirst()
         {
             Tap(". 1 . 5");
-
             Assert.Equal("1.5", Page.textBlock2.Text);
+
+            Tap(". 2");
+
+            Assert.Equal("1.52", Page.textBlock2.Text);
         }
 
         [Fact]
@@ -149,6 +152,19 @@ namespace Pro_Calculator.Tests
             Assert.Equal("12", Page.textBlock2.Text);
         }
 
+        [Theory]
+        [InlineData("5 button6 button2")]
+        [InlineData("4 button10 button2 button2")]
+        public void BackspaceThatLeavesOnlyASignOrMarkEmptiesTheEntry(string taps)
+        {
+            Tap(taps);
+            Assert.Equal("", Page.textBlock2.Text);
+
+            Tap("+");
+
+            Assert.Empty(Tape());
+        }
+
         [Fact]
         public void ClearAllAsksFirstThenOkClearsAndCancelKeeps()
         {
@@ -207,8 +223,11 @@ namespace Pro_Calculator.Tests
             Assert.Equal("-3", Page.textBlock2.Text);
 
             Tap("=");
-
             Assert.Equal("7", Page.textBlock1.Text);
+
+            Tap("+ 5 0 button5 button6 =");
+
+            Assert.Equal("6.5", Page.textBlock1.Text);
         }
     }
 }
