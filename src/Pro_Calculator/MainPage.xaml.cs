@@ -2332,8 +2332,8 @@ namespace Pro_Calculator
             button10Image.ImageSource = new BitmapImage(new Uri("pic/nextpage.png", UriKind.Relative));
             button10.Background = button10Image;
             btn_deng.Background = null;
-            btn_denImage.ImageSource = new BitmapImage(new Uri("pic/ok.png", UriKind.Relative));
-            btn_deng.Background = btn_denImage;
+            btn_dengImage.ImageSource = new BitmapImage(new Uri("pic/ok.png", UriKind.Relative));
+            btn_deng.Background = btn_dengImage;
         } 
         #endregion
 
