@@ -2509,13 +2509,12 @@ namespace Pro_Calculator
                     this.listBox1.Items.Clear();//删除会记页面
                     for (int i = 0; i < item_list.Count; i++)//还原会记
                     {
-                        string s1 = null;
                         string path = item_list[i].myPath;
                         string operator2 = item_list[i].myOperator;
                         string number2 = item_list[i].myNumber;
 
                         Item item2 = new Item();
-                        item2.myFlag = s1;
+                        item2.myFlag = null;
                         item2.myPath = path;
                         item2.myOperator = operator2;
                         item2.myNumber = number2;
