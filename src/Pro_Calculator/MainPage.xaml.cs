@@ -1836,7 +1836,7 @@ namespace Pro_Calculator
                 }
                 if (item_list_flag.Count > 0)
                 {
-                    double ab = 0.0;
+                    double total = 0.0;
 
                     for (int i = 0; i < item_list_flag.Count; i++)
                     {
@@ -1875,15 +1875,15 @@ namespace Pro_Calculator
                     //得到之前的会计总数（处理后的计算）
                     if (item_list[item_list.Count - 1].myOperator == "=" || item_list[item_list.Count - 1].myOperator == null)
                     {
-                        ab = double.Parse(Zhuanghuan(item_list.Count - 1));
+                        total = double.Parse(Zhuanghuan(item_list.Count - 1));
                     }
                     else if (item_list_flag[0].myOperator == null)
                     {
-                        ab = double.Parse(Zhuanghuan(item_list.Count - item_list_flag.Count));
+                        total = double.Parse(Zhuanghuan(item_list.Count - item_list_flag.Count));
                     }
                     else
                     {
-                        ab = results_list[results_list.Count - 1];
+                        total = results_list[results_list.Count - 1];
                     }
 
                     //将红色标记的操作重新运算存为item
@@ -1892,34 +1892,34 @@ namespace Pro_Calculator
                         string number = Zhuanghuan(item_list.Count - item_list_flag.Count + i);
                         if (item_list_flag[i].myOperator == "+")
                         {
-                            ab += (double.Parse(number));
-                            results_list.Add(ab);
+                            total += (double.Parse(number));
+                            results_list.Add(total);
                         }
                         else if (item_list_flag[i].myOperator == "-")
                         {
-                            ab -= (double.Parse(number));
-                            results_list.Add(ab);
+                            total -= (double.Parse(number));
+                            results_list.Add(total);
                         }
                         else if (item_list_flag[i].myOperator == "x")
                         {
-                            ab *= (double.Parse(number));
-                            results_list.Add(ab);
+                            total *= (double.Parse(number));
+                            results_list.Add(total);
                         }
                         else if (item_list_flag[i].myOperator == "÷")
                         {
-                            ab /= (double.Parse(number));
-                            results_list.Add(ab);
+                            total /= (double.Parse(number));
+                            results_list.Add(total);
                         }
                     }
 
                     Item item4 = new Item();
                     item4.myOperator = "=";
-                    item4.myNumber = Convert.ToString(ab);
+                    item4.myNumber = Convert.ToString(total);
                     this.listBox1.Items.Add(item4);
                     item_list.Add(item4);
-                    this.textBlock1.Text = Convert.ToString(ab);
+                    this.textBlock1.Text = Convert.ToString(total);
                     totalImage.Source = new BitmapImage(new Uri("pic/equals.png", UriKind.Relative));
-                    results_list.Add(ab);
+                    results_list.Add(total);
                     item_list_flag.Clear();
                 } 
                 #endregion
